@@ -25,7 +25,7 @@ namespace FileWingShredder
 
             // The person image is set only for German; in any other language the image stays
             // empty.
-            if (Language.IsGermanStatic())
+            if (FileWingShredder.Language.IsGermanStatic())
             {
                 BitmapImage personImage = new BitmapImage();
                 personImage.BeginInit();

@@ -11,7 +11,6 @@ using FileWingShredder.ViewModel;
 
 namespace FileWingShredder
 {
-  using AbCommons.Model;
 
     [ContentProperty("Children")]
     [Localizability(LocalizationCategory.Ignore)]

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using FileWingShredder.Model;
-using ShredderVolumeAPI;
+using static FileWingShredder.ShredderVolumeAPI;
 
 namespace FileWingShredder {
     /// <summary>

@@ -8,7 +8,6 @@ using FileWingShredder.ViewModel;
 
 namespace FileWingShredder.Controls.FileShredder
 {
-    using AbCommons.Model;
 
     public partial class AlgoSelection
     {
@@ -208,7 +207,7 @@ namespace FileWingShredder.Controls.FileShredder
         private void NextToCheckDialog(object sender, RoutedEventArgs e)
         {
             _fsViewModel.SubNaviStepThree = true;
-            MainModel.Instance.FormSwitcher.ShowForm(new DataCheck(), FormSwitcher.MoveingTypes.MoveInAndOut);
+            MainModel.Instance.FormSwitcher.ShowForm(new DataCheck(), AbGui.FormSwitcher.MoveingTypes.MoveInAndOut);
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ using FileWingShredder.ViewModel;
 
 namespace FileWingShredder.Controls.FileShredder
 {
-    using AbCommons.Model;
 
     public partial class DataCheck
     {
@@ -109,7 +108,7 @@ namespace FileWingShredder.Controls.FileShredder
             if (_fsViewModel.ProgressTotal.Equals(100))
             {
                 TotalProgressBar.Value = 100;
-                MainModel.Instance.FormSwitcher.ShowForm(new FileShredderSummary(), FormSwitcher.MoveingTypes.MoveInAndOut);
+                MainModel.Instance.FormSwitcher.ShowForm(new FileShredderSummary(), AbGui.FormSwitcher.MoveingTypes.MoveInAndOut);
             }
         }
 
@@ -129,7 +128,7 @@ namespace FileWingShredder.Controls.FileShredder
             _fsViewModel.SubNaviStepTwo = false;
             _fsViewModel.SubNaviStepThree = false;
             SubNavigation.DisableCancelButton();
-            MainModel.Instance.FormSwitcher.ShowForm(new FileShredderCancel(), FormSwitcher.MoveingTypes.MoveInAndOut);
+            MainModel.Instance.FormSwitcher.ShowForm(new FileShredderCancel(), AbGui.FormSwitcher.MoveingTypes.MoveInAndOut);
         }
     }
 }

@@ -62,7 +62,7 @@ namespace FileWingShredder.Controls.FileShredder {
         /// <param name="e">the event of the sender.</param>
         private void AddFiles(object sender, RoutedEventArgs e) {
             var dlg = new OpenFileDialog {
-                FileName = FileWingShredder.Model.Language.Instance.OpenFileDialogTextString, Multiselect = true, Filter = FileWingShredder.Model.Language.Instance.OpenFileDialogDescriptionString
+                FileName = FileWingShredder.Language.Instance.OpenFileDialogTextString, Multiselect = true, Filter = FileWingShredder.Language.Instance.OpenFileDialogDescriptionString
             };
 
             bool? result = dlg.ShowDialog();

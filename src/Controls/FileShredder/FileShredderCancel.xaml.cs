@@ -68,14 +68,14 @@ namespace FileWingShredder.Controls.FileShredder {
                 protocol[1] = "";
                 // Row 2 is filled only after the final log path is known.
                 protocol[3] = "";
-                protocol[4] = FileWingShredder.Model.Language.Instance.DateString + ": " + foo.ToString("yyyy-MM-dd HH:mm:ss");
+                protocol[4] = FileWingShredder.Language.Instance.DateString + ": " + foo.ToString("yyyy-MM-dd HH:mm:ss");
                 protocol[5] = "";
-                protocol[6] = FileWingShredder.Model.Language.Instance.AlgorithmString + ": " + FileShredderViewModel.Instance.Algorithm;
+                protocol[6] = FileWingShredder.Language.Instance.AlgorithmString + ": " + FileShredderViewModel.Instance.Algorithm;
                 protocol[7] = "";
-                protocol[8] = FileWingShredder.Model.Language.Instance.Aborted;
+                protocol[8] = FileWingShredder.Language.Instance.Aborted;
                 protocol[9] = "";
                 protocol[10] = FileShredderViewModel.Instance.DeletedFileList.Count + " "
-                          + FileWingShredder.Model.Language.Instance.FilesString + ":";
+                          + FileWingShredder.Language.Instance.FilesString + ":";
 
                 // Rows 0 to 10 are the header, so file names start at row 11.
                 int rowCounter = 10;
@@ -92,7 +92,7 @@ namespace FileWingShredder.Controls.FileShredder {
                 // of the date row are replaced by hyphens because Windows file names cannot
                 // contain colons.
                 path = logDirectoryPath + @"\Logs\FileLog " + foo.ToString("yyyy-MM-dd HH-mm-ss") + " "
-                                         + FileWingShredder.Model.Language.Instance.Aborted + ".txt";
+                                         + FileWingShredder.Language.Instance.Aborted + ".txt";
                 int logNr = 0;
 
                 // A log written in the same second gets a rising number, for example FileLog[1]
@@ -100,10 +100,10 @@ namespace FileWingShredder.Controls.FileShredder {
                 while (System.IO.File.Exists(path)) {
                     logNr++;
                     path = logDirectoryPath + @"\Logs\FileLog[" + logNr + "]" + foo.ToString("yyyy-MM-dd HH-mm-ss") + " "
-                                         + FileWingShredder.Model.Language.Instance.Aborted + ".txt";
+                                         + FileWingShredder.Language.Instance.Aborted + ".txt";
                 }
 
-                protocol[2] = FileWingShredder.Model.Language.Instance.LocationString + ": " + path;
+                protocol[2] = FileWingShredder.Language.Instance.LocationString + ": " + path;
 
                 System.IO.File.WriteAllLines(path, protocol);
                 logSession = true;

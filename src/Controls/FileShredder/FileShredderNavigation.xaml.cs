@@ -19,7 +19,7 @@ namespace FileWingShredder.Controls.FileShredder {
             // The screen buttons bind to the shared shredder view model, while the cancel button
             // binds to the language model for its texts.
             DataContext = FileShredderViewModel.Instance;
-            CancelButton.DataContext = FileWingShredder.Model.Language.Instance;
+            CancelButton.DataContext = FileWingShredder.Language.Instance;
         } // FileShredderNavigation
 
         #region Event-Handling

@@ -66,12 +66,12 @@ namespace FileWingShredder.Controls.FileShredder {
                 protocol[0] = AbSettings.G.S.AppName + " " + AbSettings.G.S.Year + " by " + AbSettings.G.S.CompanyName;
                 protocol[1] = "";
                 protocol[3] = "";
-                protocol[4] = FileWingShredder.Model.Language.Instance.DateString + ": " + foo.ToString("yyyy-MM-dd HH:mm:ss");
+                protocol[4] = FileWingShredder.Language.Instance.DateString + ": " + foo.ToString("yyyy-MM-dd HH:mm:ss");
                 protocol[5] = "";
-                protocol[6] = FileWingShredder.Model.Language.Instance.AlgorithmString + ": " + fsViewModel.Algorithm;
+                protocol[6] = FileWingShredder.Language.Instance.AlgorithmString + ": " + fsViewModel.Algorithm;
                 protocol[7] = "";
                 protocol[8] = fsViewModel.FileList.Count + " "
-                          + FileWingShredder.Model.Language.Instance.FilesString + ":";
+                          + FileWingShredder.Language.Instance.FilesString + ":";
 
                 // Rows 0 to 8 are the header, so file entries start at row 9.
                 int rowCounter = 8;
@@ -95,7 +95,7 @@ namespace FileWingShredder.Controls.FileShredder {
                     path = logDirectoryPath + @"\Logs\FileLog[" + logNr + "]" + foo.ToString("yyyy-MM-dd HH-mm-ss") + ".txt";
                 }
 
-                protocol[2] = FileWingShredder.Model.Language.Instance.LocationString + ": " + path;
+                protocol[2] = FileWingShredder.Language.Instance.LocationString + ": " + path;
 
                 System.IO.File.WriteAllLines(path, protocol);
                 logSession = true;

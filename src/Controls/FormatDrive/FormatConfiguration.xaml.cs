@@ -5,7 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using FileWingShredder.Model;
 using FileWingShredder.ViewModel;
-using ShredderVolumeAPI;
+using static FileWingShredder.ShredderVolumeAPI;
 using MainWindow = FileWingShredder.Controls.Forms.MainWindow;
 
 #endregion

@@ -20,7 +20,7 @@ namespace FileWingShredder.Controls.FormatDrive
             DataContext = DriveFormatViewModel.Instance;
 
             // The cancel button binds to language strings instead of the wizard view model.
-            CancelButton.DataContext = FileWingShredder.Model.Language.Instance;
+            CancelButton.DataContext = FileWingShredder.Language.Instance;
         }
 
         #region Eventhandler

@@ -7,6 +7,7 @@ using System.IO;
 using System.Reflection;
 using AbSettings;
 using FileWingShredder.Model;
+using File = System.IO.File;
 using FileWingShredder.ViewModel;
 using MainWindow = FileWingShredder.Controls.Forms.MainWindow;
 
@@ -62,15 +63,15 @@ namespace FileWingShredder.Controls.FormatDrive
                 {
                     G.S.AppName + " " + G.S.Year + " by " + G.S.CompanyName,
                     "",
-                    FileWingShredder.Model.Language.Instance.DateString + ": "+time.ToString("yyyy-MM-dd HH:mm:ss"),
+                    FileWingShredder.Language.Instance.DateString + ": "+time.ToString("yyyy-MM-dd HH:mm:ss"),
                     "",
-                    FileWingShredder.Model.Language.Instance.NewDriveLabel+": "+path,
+                    FileWingShredder.Language.Instance.NewDriveLabel+": "+path,
                     "",
-                    FileWingShredder.Model.Language.Instance.AlgorithmString+": "+DriveFormatViewModel.Instance.VolumeAlgorithm.ShredderAlgo,
+                    FileWingShredder.Language.Instance.AlgorithmString+": "+DriveFormatViewModel.Instance.VolumeAlgorithm.ShredderAlgo,
                     "",
-                    FileWingShredder.Model.Language.Instance.DriveString+": "+DriveFormatViewModel.Instance.SelectedVolume.DriveLetter+" "+DriveFormatViewModel.Instance.SelectedVolume.DriveDescription,
+                    FileWingShredder.Language.Instance.DriveString+": "+DriveFormatViewModel.Instance.SelectedVolume.DriveLetter+" "+DriveFormatViewModel.Instance.SelectedVolume.DriveDescription,
                     "",
-                    FileWingShredder.Model.Language.Instance.NewDriveLabel+": "+DriveFormatViewModel.Instance.SelectedVolume.NewLabel,
+                    FileWingShredder.Language.Instance.NewDriveLabel+": "+DriveFormatViewModel.Instance.SelectedVolume.NewLabel,
                 };
 
                 if (!Directory.Exists(path_local + "\\Logs"))
@@ -88,8 +89,9 @@ namespace FileWingShredder.Controls.FormatDrive
                     i++;
                     path = path_local + "\\Logs\\FormatLog["+i+"] " + time.ToString("yyyy-MM-dd HH-mm-ss") + ".txt";
                 }
-                lines[4] = FileWingShredder.Model.Language.Instance.NewDriveLabel+": "+path;
+                lines[4] = FileWingShredder.Language.Instance.NewDriveLabel+": "+path;
                 File.WriteAllLines(@path, lines);
+                logSession = true;
             }
             // Opens the log with the shell's default handler for .txt files.
             var p = new System.Diagnostics.Process

@@ -3,9 +3,8 @@ namespace FileWingShredder.Controls.FormatDrive
     using System.Windows;
     using ViewModel;
     using System.Windows.Controls;
-    using ApplicationMode;
     using Model;
-    using ShredderVolumeAPI;
+    using static FileWingShredder.ShredderVolumeAPI;
 
     /// <summary>
     /// Interaction logic for VolumeAlgoSelection.xaml

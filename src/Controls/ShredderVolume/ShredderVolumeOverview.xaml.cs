@@ -1,4 +1,3 @@
-using FileWingShredder.Commons;
 using FileWingShredder.Model;
 using FileWingShredder.ViewModel;
 using System;
@@ -62,14 +61,14 @@ namespace FileWingShredder.Controls.ShredderVolume {
 
             // An unreachable partition is marked by its localized description text. In that case
             // Next stays disabled even if the drive is not the system drive.
-            if (ShredderVolumeViewModel.Instance.SelectedVolume != null && ShredderVolumeViewModel.Instance.SelectedVolume.DriveDescription.Equals (FileWingShredder.Commons.Language.Instance.PartitionNotReachable)) {
+            if (ShredderVolumeViewModel.Instance.SelectedVolume != null && ShredderVolumeViewModel.Instance.SelectedVolume.DriveDescription.Equals (FileWingShredder.Language.Instance.PartitionNotReachable)) {
                 NextButton.IsEnabled = false;
             }
 
             // Repeats the check above but turns a null DriveDescription into a disabled Next
             // button instead of a crash.
             try {
-                if (ShredderVolumeViewModel.Instance.SelectedVolume != null && ShredderVolumeViewModel.Instance.SelectedVolume.DriveDescription.Equals (FileWingShredder.Commons.Language.Instance.PartitionNotReachable)) {
+                if (ShredderVolumeViewModel.Instance.SelectedVolume != null && ShredderVolumeViewModel.Instance.SelectedVolume.DriveDescription.Equals (FileWingShredder.Language.Instance.PartitionNotReachable)) {
                     NextButton.IsEnabled = false;
                 }
             } catch (NullReferenceException) {

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using FileWingShredder.ViewModel;
 using FileWingShredder.Model;
+using File = System.IO.File;
 using AbGui.FormSwitcher;
 
 namespace FileWingShredder.Controls.ShredderVolume
@@ -52,15 +53,15 @@ namespace FileWingShredder.Controls.ShredderVolume
               AbSettings.G.S.AppName + " " + AbSettings.G.S.Year 
             + " by " + AbSettings.G.S.CompanyName,
               "",
-              Model.Language.Instance.DateString + ": " 
+              FileWingShredder.Language.Instance.DateString + ": " 
             + date.ToString("yyyy-MM-dd HH:mm:ss"),
               "",
               "",
               "",
-              Model.Language.Instance.AlgorithmString + ": "
+              FileWingShredder.Language.Instance.AlgorithmString + ": "
             + ShredderVolumeViewModel.Instance.VolumeAlgorithm.ShredderAlgo,
               "",
-              Model.Language.Instance.DriveString + ": " +
+              FileWingShredder.Language.Instance.DriveString + ": " +
               ShredderVolumeViewModel.Instance.SelectedVolume.DriveLetter + " " + 
               ShredderVolumeViewModel.Instance.SelectedVolume.DriveDescription,
               "",
@@ -89,9 +90,10 @@ namespace FileWingShredder.Controls.ShredderVolume
             + date.ToString("yyyy-MM-dd HH-mm-ss") + ".txt";
 
         }
-        outString[4] = Model.Language.Instance.LocationString + ": " + path;
+        outString[4] = FileWingShredder.Language.Instance.LocationString + ": " + path;
 
         File.WriteAllLines(path, outString);
+        logSession = true;
       }
 
       // Starting a .txt path opens it in the shell's associated viewer rather than running it.

@@ -216,7 +216,7 @@ namespace FileWingShredder.Controls.ShredderVolume
 
         // Next stays disabled while the placeholder entry named FAAlgoNameInit is selected.
         NextButton.IsEnabled =
-          !_svViewModel.VolumeAlgorithm.Name.Equals(Model.Language.Instance.FAAlgoNameInit);
+          !_svViewModel.VolumeAlgorithm.Name.Equals(FileWingShredder.Language.Instance.FAAlgoNameInit);
       }
     }
 
