@@ -43,11 +43,10 @@ namespace FileWingShredder.Model
         }
 
         /// <summary>
-        /// Ends the run: stops it and waits until it is over.
+        /// Ends the run: waits until it is over.
         /// </summary>
         public void Finish()
         {
-            Cancel();
             _run.Wait();
         }
 
