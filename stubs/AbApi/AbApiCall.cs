@@ -13,7 +13,7 @@ namespace AbApi
 {
     public class AbApiCall
     {
-        protected NameValueCollection data = new NameValueCollection();
+        protected NameValueCollection data;
 
         protected IEnumerable<XElement> Commands { get; private set; } = Enumerable.Empty<XElement>();
 
