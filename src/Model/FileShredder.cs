@@ -35,7 +35,7 @@ namespace FileWingShredder.Model
         }
 
         /// <summary>
-        /// Stops before the next entry of the list.
+        /// Stops before the next entry of the list; a cancelled run reports no more progress.
         /// </summary>
         public void Cancel()
         {
@@ -66,7 +66,8 @@ namespace FileWingShredder.Model
                 {
                     G.log(name + ": " + x.Message);
                 }
-                FileShredderViewModel.Instance.ProgressTotal = (i + 1) * 100 / files.Count;
+                if (!_cancel)
+                    FileShredderViewModel.Instance.ProgressTotal = (i + 1) * 100 / files.Count;
             }
         }
     }

@@ -5,6 +5,7 @@ namespace FileWingShredder.ViewModel
     public class DriveFormatViewModel : VolumeViewModel
     {
         private long _progressTotal;
+        private bool _subNaviStepFour;
 
         private DriveFormatViewModel()
         {
@@ -19,7 +20,11 @@ namespace FileWingShredder.ViewModel
             set { Set(ref _progressTotal, value); }
         }
 
-        public bool SubNaviStepFour { get; set; }
+        public bool SubNaviStepFour
+        {
+            get { return _subNaviStepFour; }
+            set { Set(ref _subNaviStepFour, value); }
+        }
 
         public DriveFormater DriveFormater { get; private set; }
 

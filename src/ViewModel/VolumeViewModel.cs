@@ -12,6 +12,9 @@ namespace FileWingShredder.ViewModel
     {
         private ObservableCollection<VolumeAlgorithm> _selectedAlgorithmList;
         private VolumeAlgorithm _volumeAlgorithm;
+        private bool _subNaviStepOne;
+        private bool _subNaviStepTwo;
+        private bool _subNaviStepThree;
 
         public ObservableCollection<Volume> DriveList { get; } = new ObservableCollection<Volume>();
 
@@ -43,11 +46,23 @@ namespace FileWingShredder.ViewModel
             set { Set(ref _volumeAlgorithm, value); }
         }
 
-        public bool SubNaviStepOne { get; set; }
+        public bool SubNaviStepOne
+        {
+            get { return _subNaviStepOne; }
+            set { Set(ref _subNaviStepOne, value); }
+        }
 
-        public bool SubNaviStepTwo { get; set; }
+        public bool SubNaviStepTwo
+        {
+            get { return _subNaviStepTwo; }
+            set { Set(ref _subNaviStepTwo, value); }
+        }
 
-        public bool SubNaviStepThree { get; set; }
+        public bool SubNaviStepThree
+        {
+            get { return _subNaviStepThree; }
+            set { Set(ref _subNaviStepThree, value); }
+        }
 
         public MainNavigation MainNavigation
         {

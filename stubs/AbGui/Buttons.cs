@@ -12,7 +12,8 @@ namespace AbGui
 
         protected GlyphButton(string glyph)
         {
-            Background = Brushes.Transparent;
+            // White on grey shows on the blue header and on a plain window alike.
+            Background = Brushes.DimGray;
             Child = _glyph;
             Glyph = glyph;
         }

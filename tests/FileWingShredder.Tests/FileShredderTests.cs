@@ -74,19 +74,23 @@ namespace FileWingShredder.Tests
         }
 
         [Fact]
-        public void CancelStopsBeforeTheRestOfTheListIsTouched()
+        public void CancelStopsBeforeTheRestAndReportsNoMoreProgress()
         {
-            _viewModel.FileList.Add(new File { FileName = NewFile("large.bin", 4 * 1024 * 1024) });
+            var large = new File { FileName = NewFile("large.bin", 4 * 1024 * 1024) };
+            _viewModel.FileList.Add(large);
             string rest = NewFile("rest.txt", 10);
             _viewModel.FileList.Add(new File { FileName = rest });
 
             Shred(ShredderUtil.ShredderAlgo.Gutman);
-            _viewModel.FileShredder.Cancel();
-            _viewModel.FileShredder.Finish();
+            TestSetup.WaitUntil(large.IsFileLocked);
+            // As DataCheck.CancelProgress, then Finish on FileShredderCancel, do it.
+            Model.FileShredder cancelled = _viewModel.FileShredder;
+            cancelled.Cancel();
+            _viewModel.ResetViewModel();
+            cancelled.Finish();
 
-            Assert.True(System.IO.File.Exists(rest));
             Assert.Equal(new byte[10], System.IO.File.ReadAllBytes(rest));
-            Assert.True(_viewModel.ProgressTotal < 100);
+            Assert.Equal(0, _viewModel.ProgressTotal);
         }
 
         [Fact]

@@ -43,7 +43,7 @@ namespace FileWingShredder.Controls.FormatDrive
         private void ToSummaryView(object sender, RoutedEventArgs e)
         {
 
-            MainModel.Instance.FormSwitcher.ShowForm(new FormatDriveReadyView());
+            MainModel.Instance.FormSwitcher.ShowForm(new FormatSummary());
         }
 
         /// <summary>

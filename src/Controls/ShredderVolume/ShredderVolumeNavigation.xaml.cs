@@ -14,6 +14,7 @@ namespace FileWingShredder.Controls.ShredderVolume
         {
             InitializeComponent();
             DataContext = ShredderVolumeViewModel.Instance;
+            CancelButton.DataContext = FileWingShredder.Language.Instance;
         }
 
         private void ToDataView(object sender, RoutedEventArgs e)
