@@ -11,9 +11,6 @@ namespace FileWingShredder.ViewModel
         private string _algoSubTitle;
         private string _lastDeletedFile;
         private int _progressTotal;
-        private bool _subNaviStepOne;
-        private bool _subNaviStepTwo;
-        private bool _subNaviStepThree;
 
         private FileShredderViewModel()
         {
@@ -76,24 +73,6 @@ namespace FileWingShredder.ViewModel
         {
             get { return _progressTotal; }
             set { Set(ref _progressTotal, value); }
-        }
-
-        public bool SubNaviStepOne
-        {
-            get { return _subNaviStepOne; }
-            set { Set(ref _subNaviStepOne, value); }
-        }
-
-        public bool SubNaviStepTwo
-        {
-            get { return _subNaviStepTwo; }
-            set { Set(ref _subNaviStepTwo, value); }
-        }
-
-        public bool SubNaviStepThree
-        {
-            get { return _subNaviStepThree; }
-            set { Set(ref _subNaviStepThree, value); }
         }
 
         public FileShredder FileShredder { get; private set; }

@@ -12,9 +12,6 @@ namespace FileWingShredder.ViewModel
     {
         private ObservableCollection<VolumeAlgorithm> _selectedAlgorithmList;
         private VolumeAlgorithm _volumeAlgorithm;
-        private bool _subNaviStepOne;
-        private bool _subNaviStepTwo;
-        private bool _subNaviStepThree;
 
         public ObservableCollection<Volume> DriveList { get; } = new ObservableCollection<Volume>();
 
@@ -44,24 +41,6 @@ namespace FileWingShredder.ViewModel
         {
             get { return _volumeAlgorithm; }
             set { Set(ref _volumeAlgorithm, value); }
-        }
-
-        public bool SubNaviStepOne
-        {
-            get { return _subNaviStepOne; }
-            set { Set(ref _subNaviStepOne, value); }
-        }
-
-        public bool SubNaviStepTwo
-        {
-            get { return _subNaviStepTwo; }
-            set { Set(ref _subNaviStepTwo, value); }
-        }
-
-        public bool SubNaviStepThree
-        {
-            get { return _subNaviStepThree; }
-            set { Set(ref _subNaviStepThree, value); }
         }
 
         public MainNavigation MainNavigation
