@@ -675,7 +675,7 @@ namespace FileWingShredder
         [DefaultValue(@"The Files were deleted with the")]
         public string SummaryAlgoSentenceOneString { get; set; }
 
-        [DefaultValue(@"List of deleted Files / Directories")]
+        [DefaultValue(@" Algorithm.")]
         [German(@" Algorithm.")]
         public string SummaryAlgoSentenceTwoString { get; set; }
 

@@ -30,6 +30,7 @@ namespace FileWingShredder.Tests
             Choose("en");
             Language language = Language.Instance;
             Assert.Equal("Welcome to FileWing", language.WelcomePart1);
+            Assert.Equal(" Algorithm.", language.SummaryAlgoSentenceTwoString);
             AssertEveryTextFilled(language);
 
             Choose("de");
@@ -64,6 +65,7 @@ namespace FileWingShredder.Tests
             var english = AbFlexTrans.AbFlexTrans.LoadFromFile(Path.Combine(top, "default.lang"));
             var german = AbFlexTrans.AbFlexTrans.LoadFromFile(Path.Combine(top, "de.lang"));
             Assert.Equal("Welcome to FileWing", english.GetEntry("WelcomePart1"));
+            Assert.Equal(" Algorithm.", english.GetEntry("SummaryAlgoSentenceTwoString"));
             Assert.Equal("Herzlich Willkommen beim FileWing", german.GetEntry("WelcomePart1"));
             Assert.Equal("Dateiname", german.GetEntry("GridHeaderFilename"));
             Directory.Delete(top, true);

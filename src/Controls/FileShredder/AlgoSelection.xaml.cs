@@ -116,6 +116,8 @@ namespace FileWingShredder.Controls.FileShredder
         {
             if (_fsViewModel.SelectedAlgorithmCollection != null)
             {
+                // The radio button's Checked handler selects index 0, which overwrites the saved choice.
+                int savedIndex = _fsViewModel.CurrentAlgoIndex;
                 if (_fsViewModel.SelectedAlgorithmCollection[1].ShredderAlgo.Equals(ShredderUtil.ShredderAlgo.Fast) ||
                     _fsViewModel.SelectedAlgorithmCollection[1].ShredderAlgo.Equals(ShredderUtil.ShredderAlgo.GOST))
                     this.SafeAlgoRadioButton.IsChecked = true;
@@ -126,6 +128,7 @@ namespace FileWingShredder.Controls.FileShredder
                 if (_fsViewModel.SelectedAlgorithmCollection[1].ShredderAlgo.Equals(ShredderUtil.ShredderAlgo.Gutman) ||
                     _fsViewModel.SelectedAlgorithmCollection[1].ShredderAlgo.Equals(ShredderUtil.ShredderAlgo.VSITR))
                     this.UltraSafeAlgoRadioButton.IsChecked = true;
+                _fsViewModel.CurrentAlgoIndex = savedIndex;
             }
             else
             {
@@ -187,9 +190,7 @@ namespace FileWingShredder.Controls.FileShredder
 
                 if(fAlgo.SafetyDescription != null)
                 {
-                    // The check is made on SafetyDescription, but the subtitle shown is
-                    // SpeedDescription.
-                    _fsViewModel.AlgoSubTitle = fAlgo.SpeedDescription;
+                    _fsViewModel.AlgoSubTitle = fAlgo.SafetyDescription;
                 }
             }
         }

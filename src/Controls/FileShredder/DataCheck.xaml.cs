@@ -85,19 +85,22 @@ namespace FileWingShredder.Controls.FileShredder
         }
 
         /// <summary>
-        /// Assumes each progress change means one more file is finished. The name of the next file
-        /// is shown and recorded as deleted.
+        /// Assumes each progress change means one more file is finished. That file is recorded as
+        /// deleted, and the name of the next file is shown.
         /// </summary>
         private void ProgressChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
+            if (_fileIndex < _fsViewModel.FileList.Count)
+            {
+                File file = new File();
+                file.FileName = _fsViewModel.FileList[_fileIndex].FileName;
+                _fsViewModel.DeletedFileList.Add(file);
+            }
             _fileIndex++;
 
             if (_fileIndex < _fsViewModel.FileList.Count)
             {
                 _fsViewModel.LastDeletedFile = _fsViewModel.FileList[_fileIndex].FileName;
-                File file = new File();
-                file.FileName = _fsViewModel.LastDeletedFile;
-                _fsViewModel.DeletedFileList.Add(file);
             }
             else
             {

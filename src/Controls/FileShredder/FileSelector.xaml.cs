@@ -161,7 +161,7 @@ namespace FileWingShredder.Controls.FileShredder {
                     var d = new DirectoryInfo(dialog.SelectedPath);
 
                     // Add files
-                    FileInfo[] fiArr = d.GetFiles("*.*", SearchOption.AllDirectories);
+                    List<FileInfo> fiArr = GetReadableFiles(d);
 
                     // Files from all subfolders come first, so they are listed ahead of their
                     // folders.
@@ -201,7 +201,7 @@ namespace FileWingShredder.Controls.FileShredder {
                 }
                 catch (UnauthorizedAccessException) {
                     //It is needed to keep the Application running while throwing an exception.
-                    NextButton.Visibility = Visibility.Hidden;
+                    NextButton.IsEnabled = _fsViewModel.FileList.Count != 0;
                 }
                 catch (PathTooLongException) {
                     //If the Path is too long, no wiping can happen.            
@@ -212,16 +212,34 @@ namespace FileWingShredder.Controls.FileShredder {
         } // AddFolder
 
         /// <summary>
+        ///   The files of the folder and of all its subfolders; a subfolder that may not be read is left out.
+        /// </summary>
+        /// <param name="folder">the folder to search.</param>
+        /// <returns>the files found.</returns>
+        private static List<FileInfo> GetReadableFiles(DirectoryInfo folder) {
+            var files = new List<FileInfo>();
+            try {
+                files.AddRange(folder.GetFiles());
+                foreach (DirectoryInfo subfolder in folder.GetDirectories()) {
+                    files.AddRange(GetReadableFiles(subfolder));
+                }
+            }
+            catch (UnauthorizedAccessException) {
+            }
+            return files;
+        } // GetReadableFiles
+
+        /// <summary>
         ///   Adds all Files from the RecycleBin to the ViewModel.
         /// </summary>
         /// <param name="sender">the sender.</param>
         /// <param name="e">the event of the sender.</param>
         private void AddRecycleBin(object sender, RoutedEventArgs e) {
-            // Recycle bin entries are added without the duplicate check, so adding the bin twice
-            // lists its files twice.
             List<File> usedRecyleBins = RecyclebinService.GetFilesFromRecycleBin();
             foreach (File file in usedRecyleBins) {
-                FileShredderViewModel.Instance.FileList.Add(file);
+                if(FileExistsAlready(file) == false) {
+                    FileShredderViewModel.Instance.FileList.Add(file);
+                }
             }
             if (_fsViewModel.FileList.Count != 0) {
                 NextButton.IsEnabled = true;

@@ -114,6 +114,7 @@ namespace FileWingShredder.Controls.FileShredder {
                 EnableRaisingEvents = false, StartInfo = { FileName = path }
             };
             Proc.Start();
+            Proc.Dispose();
         }
         #endregion
     }

@@ -73,7 +73,7 @@ namespace FileWingShredder.Controls.FormatDrive
             }
             // Unreachable partitions are detected by comparing against the localized description
             // text, so this check depends on the current language string.
-            if (DriveFormatViewModel.Instance.SelectedVolume != null && DriveFormatViewModel.Instance.SelectedVolume.DriveDescription.Equals(FileWingShredder.Language.Instance.PartitionNotReachable))
+            if (DriveFormatViewModel.Instance.SelectedVolume != null && DriveFormatViewModel.Instance.SelectedVolume.DriveDescription?.Equals(FileWingShredder.Language.Instance.PartitionNotReachable) == true)
             {
                 NextButton.IsEnabled = false;
             }

@@ -100,6 +100,7 @@ namespace FileWingShredder.Controls.FormatDrive
                 StartInfo = { FileName = path }
             };
             p.Start();
+            p.Dispose();
 
         }
 

@@ -65,6 +65,8 @@ namespace FileWingShredder.Controls.FormatDrive
             }
             else
             {                
+                // The radio button's Checked handler selects index 0, which overwrites the saved choice.
+                int savedIndex = _dfViewModel.CurrentAlgoIndex;
                 // The level is worked out from the list's second entry, so an existing list must
                 // hold at least two items. If that entry matches none of the listed algorithms, no
                 // radio button is checked.
@@ -77,6 +79,7 @@ namespace FileWingShredder.Controls.FormatDrive
 
                 if (_dfViewModel.SelectedAlgorithmList[1].ShredderAlgo.Equals(ShredderAlgo.Gutman) || _dfViewModel.SelectedAlgorithmList[1].ShredderAlgo.Equals(ShredderAlgo.VSITR))                
                     UltraSafeAlgoRadioButton.IsChecked = true;                
+                _dfViewModel.CurrentAlgoIndex = savedIndex;
             }
         }
 

@@ -61,7 +61,7 @@ namespace FileWingShredder.Controls.ShredderVolume {
 
             // An unreachable partition is marked by its localized description text. In that case
             // Next stays disabled even if the drive is not the system drive.
-            if (ShredderVolumeViewModel.Instance.SelectedVolume != null && ShredderVolumeViewModel.Instance.SelectedVolume.DriveDescription.Equals (FileWingShredder.Language.Instance.PartitionNotReachable)) {
+            if (ShredderVolumeViewModel.Instance.SelectedVolume != null && ShredderVolumeViewModel.Instance.SelectedVolume.DriveDescription?.Equals (FileWingShredder.Language.Instance.PartitionNotReachable) == true) {
                 NextButton.IsEnabled = false;
             }
 

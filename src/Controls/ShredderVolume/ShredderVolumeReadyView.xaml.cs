@@ -106,6 +106,7 @@ namespace FileWingShredder.Controls.ShredderVolume
         EnableRaisingEvents = false
       };
       Window.Start();
+      Window.Dispose();
     }
   }
 }

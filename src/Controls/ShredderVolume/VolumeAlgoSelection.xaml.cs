@@ -67,6 +67,8 @@ namespace FileWingShredder.Controls.ShredderVolume
     {
       if (_svViewModel.SelectedAlgorithmList != null)
       {
+        // The radio button's Checked handler selects index 0, which overwrites the saved choice.
+        int savedIndex = _svViewModel.CurrentAlgoIndex;
         // Checking which list should be shown.
         if (_svViewModel.SelectedAlgorithmList[1].ShredderAlgo.Equals(ShredderVolumeAPI.ShredderAlgo.Fast) ||
             _svViewModel.SelectedAlgorithmList[1].ShredderAlgo.Equals(ShredderVolumeAPI.ShredderAlgo.GOST))
@@ -84,6 +86,7 @@ namespace FileWingShredder.Controls.ShredderVolume
         {
           UltraSafeAlgoRadioButton.IsChecked = true;
         }
+        _svViewModel.CurrentAlgoIndex = savedIndex;
       }
       else
       {
