@@ -176,7 +176,7 @@ namespace FileWingShredder
                     var value = (string)typeof(Language).GetProperty(s).GetValue(this, null);
 
                     object[] attributes = (object[])typeof(Language).GetProperty(s).GetCustomAttributes(typeof(System.ComponentModel.DefaultValueAttribute), false);
-                    object[] attributes2 = (object[])typeof(Language).GetProperty(s).GetCustomAttributes(typeof(GermanAttribute), false);
+                    object[] germanAttributes = (object[])typeof(Language).GetProperty(s).GetCustomAttributes(typeof(GermanAttribute), false);
                     string defaultValueAttribute = null;
 
                     // Properties without a DefaultValue attribute are neither given a fallback nor
@@ -200,9 +200,9 @@ namespace FileWingShredder
                         EnglishAttributeEntries.Add(s, (string)((System.ComponentModel.DefaultValueAttribute)attributes[0]).Value);
                     }
 
-                    if (attributes2.Length == 1)
+                    if (germanAttributes.Length == 1)
                     {
-                        GermanAttributeEntries.Add(s, ((GermanAttribute)attributes2[0]).Value);
+                        GermanAttributeEntries.Add(s, ((GermanAttribute)germanAttributes[0]).Value);
                     }
                 }
 
@@ -233,7 +233,7 @@ namespace FileWingShredder
             // exist. The file is never created here.
             if (EnglishAttributeEntries.Count > 0 && File.Exists(defaultLanguageFile))
             {
-                LanguageInfo xDoc = AbFlexTrans.AbFlexTrans.LoadFromFile(defaultLanguageFile);
+                LanguageInfo languageInfo = AbFlexTrans.AbFlexTrans.LoadFromFile(defaultLanguageFile);
 
                 foreach (var item in EnglishAttributeEntries)
                 {
@@ -242,24 +242,24 @@ namespace FileWingShredder
                     if (item.Key.ToLower().EndsWith("immutable") || item.Key.ToLower().EndsWith("nochange"))
                     {
                         //nur wenn es in der Sprachdatei nicht vorhanden ist dann hinzufügen
-                        var v = xDoc.GetEntry(item.Key);
+                        var v = languageInfo.GetEntry(item.Key);
                         // Only a missing or empty entry is filled in, so a translation already
                         // edited in the file survives regeneration.
                         if (string.IsNullOrEmpty(v))
                         {
-                            xDoc.Entries.Add(item.Key, item.Value);
+                            languageInfo.Entries.Add(item.Key, item.Value);
                         }
                     }
                     else
                     {
-                        xDoc.Entries[item.Key] = item.Value;
+                        languageInfo.Entries[item.Key] = item.Value;
                     }
                 }
                 // The merged file is written two levels above the working directory, not back into
                 // the lang folder it was read from. From a working directory ending in \bin\Debug,
                 // this resolves to the folder that holds bin.
                 var path = "../../default.lang";
-                AbFlexTrans.AbFlexTrans.WriteToFile(xDoc, path);
+                AbFlexTrans.AbFlexTrans.WriteToFile(languageInfo, path);
             }
 
             // write german attributes if present
@@ -270,29 +270,29 @@ namespace FileWingShredder
             if (GermanAttributeEntries.Count > 0 && File.Exists(germanLanguageFile))
             {
                 var germanLangFile = Directory.GetCurrentDirectory() + @"\lang\de.lang";
-                LanguageInfo xDoc = AbFlexTrans.AbFlexTrans.LoadFromFile(germanLangFile);
+                LanguageInfo languageInfo = AbFlexTrans.AbFlexTrans.LoadFromFile(germanLangFile);
 
                 foreach (var item in GermanAttributeEntries)
                 {
                     if (item.Key.ToLower().EndsWith("immutable") || item.Key.ToLower().EndsWith("nochange"))
                     {
                         //nur wenn es in der Sprachdatei nicht vorhanden ist dann hinzufügen
-                        var v = xDoc.GetEntry(item.Key);
+                        var v = languageInfo.GetEntry(item.Key);
                         if (string.IsNullOrEmpty(v))
                         {
-                            xDoc.Entries.Add(item.Key, item.Value);
+                            languageInfo.Entries.Add(item.Key, item.Value);
                         }
                     }
                     else
                     {
-                        xDoc.Entries[item.Key] = item.Value;
+                        languageInfo.Entries[item.Key] = item.Value;
                     }
                 }
 
                 // As with default.lang, the German result goes two levels above the working
                 // directory, while the source stays in lang\de.lang.
                 var path = "../../de.lang";
-                AbFlexTrans.AbFlexTrans.WriteToFile(xDoc, path);
+                AbFlexTrans.AbFlexTrans.WriteToFile(languageInfo, path);
             }
 
         }

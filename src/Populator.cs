@@ -85,7 +85,7 @@ namespace FileWingShredder {
         /// volume lists use the ShredderAlgo from ShredderVolumeAPI.
         /// </summary>
         public List<ObservableCollection<FileAlgorithm>> PopulateFileAlgorithms () {
-            List<ObservableCollection<FileAlgorithm>> tmpVerySafeVolumeAlgoList = new List<ObservableCollection<FileAlgorithm>> ();
+            List<ObservableCollection<FileAlgorithm>> tmpFileAlgoLists = new List<ObservableCollection<FileAlgorithm>> ();
             ObservableCollection<FileAlgorithm> tmpSafeFileAlgoList = new ObservableCollection<FileAlgorithm> ();
 
             FileAlgorithm fastFileAlgo = new FileAlgorithm ();
@@ -100,7 +100,7 @@ namespace FileWingShredder {
             tmpSafeFileAlgoList.Add (fastFileAlgo);
             tmpSafeFileAlgoList.Add (gostFileAlgo);
 
-            ObservableCollection<FileAlgorithm> tmpVerySaveFileAlgoList = new ObservableCollection<FileAlgorithm> ();
+            ObservableCollection<FileAlgorithm> tmpVerySafeFileAlgoList = new ObservableCollection<FileAlgorithm> ();
             FileAlgorithm dodEFileAlgo = new FileAlgorithm ();
             dodEFileAlgo.SetAlgorithmInformation (ShredderUtil.ShredderAlgo.DOD_E);
             FileAlgorithm dodEceFileAlgo = new FileAlgorithm ();
@@ -108,30 +108,30 @@ namespace FileWingShredder {
             FileAlgorithm sneiderFileAlgo = new FileAlgorithm ();
             sneiderFileAlgo.SetAlgorithmInformation (ShredderUtil.ShredderAlgo.Sneider);
 
-            FileAlgorithm initialSaveFileAlgo = new FileAlgorithm ();
-            tmpVerySaveFileAlgoList.Add (initialSaveFileAlgo);
-            tmpVerySaveFileAlgoList.Add (dodEFileAlgo);
-            tmpVerySaveFileAlgoList.Add (dodEceFileAlgo);
-            tmpVerySaveFileAlgoList.Add (sneiderFileAlgo);
+            FileAlgorithm initialVerySafeFileAlgo = new FileAlgorithm ();
+            tmpVerySafeFileAlgoList.Add (initialVerySafeFileAlgo);
+            tmpVerySafeFileAlgoList.Add (dodEFileAlgo);
+            tmpVerySafeFileAlgoList.Add (dodEceFileAlgo);
+            tmpVerySafeFileAlgoList.Add (sneiderFileAlgo);
 
-            ObservableCollection<FileAlgorithm> tmpAbsouluteSafeFileAlgoList = new ObservableCollection<FileAlgorithm> ();
+            ObservableCollection<FileAlgorithm> tmpAbsoluteSafeFileAlgoList = new ObservableCollection<FileAlgorithm> ();
             FileAlgorithm vsitrFileAlgo = new FileAlgorithm ();
             vsitrFileAlgo.SetAlgorithmInformation (ShredderUtil.ShredderAlgo.VSITR);
             FileAlgorithm gutmanFileAlgo = new FileAlgorithm ();
             gutmanFileAlgo.SetAlgorithmInformation (ShredderUtil.ShredderAlgo.Gutman);
 
             FileAlgorithm initialAbsoluteSafeFileAlgo = new FileAlgorithm ();
-            tmpAbsouluteSafeFileAlgoList.Add (initialAbsoluteSafeFileAlgo);
-            tmpAbsouluteSafeFileAlgoList.Add (vsitrFileAlgo);
-            tmpAbsouluteSafeFileAlgoList.Add (gutmanFileAlgo);
+            tmpAbsoluteSafeFileAlgoList.Add (initialAbsoluteSafeFileAlgo);
+            tmpAbsoluteSafeFileAlgoList.Add (vsitrFileAlgo);
+            tmpAbsoluteSafeFileAlgoList.Add (gutmanFileAlgo);
 
             // The add order here sets the level index seen by callers; reordering these lines
             // changes which methods each level shows.
-            tmpVerySafeVolumeAlgoList.Add (tmpSafeFileAlgoList);
-            tmpVerySafeVolumeAlgoList.Add (tmpVerySaveFileAlgoList);
-            tmpVerySafeVolumeAlgoList.Add (tmpAbsouluteSafeFileAlgoList);
+            tmpFileAlgoLists.Add (tmpSafeFileAlgoList);
+            tmpFileAlgoLists.Add (tmpVerySafeFileAlgoList);
+            tmpFileAlgoLists.Add (tmpAbsoluteSafeFileAlgoList);
 
-            return tmpVerySafeVolumeAlgoList;
+            return tmpFileAlgoLists;
         }
     }
 }

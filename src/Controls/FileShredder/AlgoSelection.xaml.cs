@@ -60,31 +60,31 @@ namespace FileWingShredder.Controls.FileShredder
 
         void firstText_isLoaded(object sender, RoutedEventArgs e)
         {
-            TextBlock firstText = sender as TextBlock;
+            TextBlock textBlock = sender as TextBlock;
 
-            if (firstText != null)
+            if (textBlock != null)
             {
-                _firstConnectorPartOne = firstText.ActualWidth / 2;
+                _firstConnectorPartOne = textBlock.ActualWidth / 2;
             }
         }
 
         void secondText_isLoaded(object sender, RoutedEventArgs e)
         {
-            TextBlock firstText = sender as TextBlock;
+            TextBlock textBlock = sender as TextBlock;
 
-            if (firstText != null)
+            if (textBlock != null)
             {
-                _secondConnectorPartOne = firstText.ActualWidth / 2;
+                _secondConnectorPartOne = textBlock.ActualWidth / 2;
             }
         }
 
         void thirdText_isLoaded(object sender, RoutedEventArgs e)
         {
-            TextBlock firstText = sender as TextBlock;
+            TextBlock textBlock = sender as TextBlock;
 
-            if (firstText != null)
+            if (textBlock != null)
             {
-                _thirdConnectorPartOne = firstText.ActualWidth / 2;
+                _thirdConnectorPartOne = textBlock.ActualWidth / 2;
             }
         }
 

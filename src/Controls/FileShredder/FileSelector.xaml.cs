@@ -235,8 +235,8 @@ namespace FileWingShredder.Controls.FileShredder {
         /// <param name="sender">the sender.</param>
         /// <param name="e">the event of the sender.</param>
         private void AddRecycleBin(object sender, RoutedEventArgs e) {
-            List<File> usedRecyleBins = RecyclebinService.GetFilesFromRecycleBin();
-            foreach (File file in usedRecyleBins) {
+            List<File> recycleBinFiles = RecyclebinService.GetFilesFromRecycleBin();
+            foreach (File file in recycleBinFiles) {
                 if(FileExistsAlready(file) == false) {
                     FileShredderViewModel.Instance.FileList.Add(file);
                 }

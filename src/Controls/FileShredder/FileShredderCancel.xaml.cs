@@ -58,7 +58,7 @@ namespace FileWingShredder.Controls.FileShredder {
                 // folder sits next to the executable.
                 string logDirectoryPath = new Uri(location).LocalPath;
 
-                DateTime foo = DateTime.Now;
+                DateTime now = DateTime.Now;
                 // Eleven header rows, then one row per deleted file. The array is sized by
                 // FileList while DeletedFileList fills it, so unused rows are written as empty
                 // lines.
@@ -68,7 +68,7 @@ namespace FileWingShredder.Controls.FileShredder {
                 protocol[1] = "";
                 // Row 2 is filled only after the final log path is known.
                 protocol[3] = "";
-                protocol[4] = FileWingShredder.Language.Instance.DateString + ": " + foo.ToString("yyyy-MM-dd HH:mm:ss");
+                protocol[4] = FileWingShredder.Language.Instance.DateString + ": " + now.ToString("yyyy-MM-dd HH:mm:ss");
                 protocol[5] = "";
                 protocol[6] = FileWingShredder.Language.Instance.AlgorithmString + ": " + FileShredderViewModel.Instance.Algorithm;
                 protocol[7] = "";
@@ -91,7 +91,7 @@ namespace FileWingShredder.Controls.FileShredder {
                 // The path holds the time to the second and the localized abort text; the colons
                 // of the date row are replaced by hyphens because Windows file names cannot
                 // contain colons.
-                path = logDirectoryPath + @"\Logs\FileLog " + foo.ToString("yyyy-MM-dd HH-mm-ss") + " "
+                path = logDirectoryPath + @"\Logs\FileLog " + now.ToString("yyyy-MM-dd HH-mm-ss") + " "
                                          + FileWingShredder.Language.Instance.Aborted + ".txt";
                 int logNr = 0;
 
@@ -99,7 +99,7 @@ namespace FileWingShredder.Controls.FileShredder {
                 // and then FileLog[2], instead of being overwritten.
                 while (System.IO.File.Exists(path)) {
                     logNr++;
-                    path = logDirectoryPath + @"\Logs\FileLog[" + logNr + "]" + foo.ToString("yyyy-MM-dd HH-mm-ss") + " "
+                    path = logDirectoryPath + @"\Logs\FileLog[" + logNr + "]" + now.ToString("yyyy-MM-dd HH-mm-ss") + " "
                                          + FileWingShredder.Language.Instance.Aborted + ".txt";
                 }
 
@@ -110,11 +110,11 @@ namespace FileWingShredder.Controls.FileShredder {
             }
             // Starting the .txt path opens it in the program Windows associates with that file
             // type.
-            var Proc = new Process {
+            var process = new Process {
                 EnableRaisingEvents = false, StartInfo = { FileName = path }
             };
-            Proc.Start();
-            Proc.Dispose();
+            process.Start();
+            process.Dispose();
         }
         #endregion
     }

@@ -59,14 +59,14 @@ namespace FileWingShredder.Controls.FileShredder {
                 string location = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
                 string logDirectoryPath = new Uri(location).LocalPath;
 
-                DateTime foo = DateTime.Now;
+                DateTime now = DateTime.Now;
                 // Nine header rows, then one row per listed file.
                 var protocol = new string[fsViewModel.FileList.Count + 9];
 
                 protocol[0] = AbSettings.G.S.AppName + " " + AbSettings.G.S.Year + " by " + AbSettings.G.S.CompanyName;
                 protocol[1] = "";
                 protocol[3] = "";
-                protocol[4] = FileWingShredder.Language.Instance.DateString + ": " + foo.ToString("yyyy-MM-dd HH:mm:ss");
+                protocol[4] = FileWingShredder.Language.Instance.DateString + ": " + now.ToString("yyyy-MM-dd HH:mm:ss");
                 protocol[5] = "";
                 protocol[6] = FileWingShredder.Language.Instance.AlgorithmString + ": " + fsViewModel.Algorithm;
                 protocol[7] = "";
@@ -87,12 +87,12 @@ namespace FileWingShredder.Controls.FileShredder {
 
                 // This name has no abort text, so finished logs can be told apart from aborted
                 // ones in the same Logs folder.
-                path = logDirectoryPath + @"\Logs\FileLog " + foo.ToString("yyyy-MM-dd HH-mm-ss") + ".txt";
+                path = logDirectoryPath + @"\Logs\FileLog " + now.ToString("yyyy-MM-dd HH-mm-ss") + ".txt";
                 int logNr = 0;
 
                 while (System.IO.File.Exists(path)) {
                     logNr++;
-                    path = logDirectoryPath + @"\Logs\FileLog[" + logNr + "]" + foo.ToString("yyyy-MM-dd HH-mm-ss") + ".txt";
+                    path = logDirectoryPath + @"\Logs\FileLog[" + logNr + "]" + now.ToString("yyyy-MM-dd HH-mm-ss") + ".txt";
                 }
 
                 protocol[2] = FileWingShredder.Language.Instance.LocationString + ": " + path;
@@ -100,11 +100,11 @@ namespace FileWingShredder.Controls.FileShredder {
                 System.IO.File.WriteAllLines(path, protocol);
                 logSession = true;
             }
-            var Proc = new Process {
+            var process = new Process {
                 EnableRaisingEvents = false, StartInfo = { FileName = path }
             };
-            Proc.Start();
-            Proc.Dispose();
+            process.Start();
+            process.Dispose();
         }
         #endregion
     }

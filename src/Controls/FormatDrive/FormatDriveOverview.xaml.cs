@@ -58,10 +58,10 @@ namespace FileWingShredder.Controls.FormatDrive
         {
             DriveFormatViewModel.Instance.SelectedVolume = VolumeListBox.SelectedItem as Volume;
             // The system drive can never be chosen as a format target.
-            var systemdrive = System.Environment.ExpandEnvironmentVariables("%SystemDrive%");
+            var systemDrive = System.Environment.ExpandEnvironmentVariables("%SystemDrive%");
             // Next is enabled only for a selected, non-system volume. A null selection is handled
             // like the system drive.
-            if (DriveFormatViewModel.Instance.SelectedVolume != null && !DriveFormatViewModel.Instance.SelectedVolume.DriveLetter.StartsWith(systemdrive))
+            if (DriveFormatViewModel.Instance.SelectedVolume != null && !DriveFormatViewModel.Instance.SelectedVolume.DriveLetter.StartsWith(systemDrive))
             {
                 InfoTextBlock.Foreground = new SolidColorBrush(Colors.Black);
                 NextButton.IsEnabled = true;

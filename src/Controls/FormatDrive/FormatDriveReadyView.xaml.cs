@@ -55,8 +55,8 @@ namespace FileWingShredder.Controls.FormatDrive
             if (logSession == false)
             {
                 // CodeBase is a file URI, so Uri.LocalPath turns it back into a file system path.
-                var dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-                var path_local = new Uri(dir).LocalPath;
+                var location = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                var logDirectoryPath = new Uri(location).LocalPath;
                 var time = DateTime.Now;
                 // Index 4 holds a placeholder that is replaced once the final log path is known.
                 var lines = new[]
@@ -74,33 +74,33 @@ namespace FileWingShredder.Controls.FormatDrive
                     FileWingShredder.Language.Instance.NewDriveLabel+": "+DriveFormatViewModel.Instance.SelectedVolume.NewLabel,
                 };
 
-                if (!Directory.Exists(path_local + "\\Logs"))
+                if (!Directory.Exists(logDirectoryPath + "\\Logs"))
                 {
-                    Directory.CreateDirectory(path_local + "\\Logs");
+                    Directory.CreateDirectory(logDirectoryPath + "\\Logs");
                 }
                 // Colons are not allowed in Windows file names, so the time uses dashes here,
                 // unlike the log body.
-                path = path_local + "\\Logs\\FormatLog " + time.ToString("yyyy-MM-dd HH-mm-ss") + ".txt";
+                path = logDirectoryPath + "\\Logs\\FormatLog " + time.ToString("yyyy-MM-dd HH-mm-ss") + ".txt";
                 var i = 0;
                 // Adds a growing counter until the name is unused, e.g. "FormatLog[1] …" when two
                 // logs are written in the same second.
                 while (File.Exists(path))
                 {
                     i++;
-                    path = path_local + "\\Logs\\FormatLog["+i+"] " + time.ToString("yyyy-MM-dd HH-mm-ss") + ".txt";
+                    path = logDirectoryPath + "\\Logs\\FormatLog["+i+"] " + time.ToString("yyyy-MM-dd HH-mm-ss") + ".txt";
                 }
                 lines[4] = FileWingShredder.Language.Instance.NewDriveLabel+": "+path;
-                File.WriteAllLines(@path, lines);
+                File.WriteAllLines(path, lines);
                 logSession = true;
             }
             // Opens the log with the shell's default handler for .txt files.
-            var p = new System.Diagnostics.Process
+            var process = new System.Diagnostics.Process
             {
                 EnableRaisingEvents = false,
                 StartInfo = { FileName = path }
             };
-            p.Start();
-            p.Dispose();
+            process.Start();
+            process.Dispose();
 
         }
 

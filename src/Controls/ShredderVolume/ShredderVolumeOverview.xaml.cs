@@ -50,8 +50,8 @@ namespace FileWingShredder.Controls.ShredderVolume {
             ShredderVolumeViewModel.Instance.SelectedVolume = VolumeListBox.SelectedItem as Volume; ;
             // %SystemDrive% expands to a value like "C:". Any volume whose letter starts with it
             // is refused, so the system drive can never be picked.
-            string dir = Environment.ExpandEnvironmentVariables ("%SystemDrive%");
-            if (ShredderVolumeViewModel.Instance.SelectedVolume != null && !ShredderVolumeViewModel.Instance.SelectedVolume.DriveLetter.StartsWith (dir)) {
+            string systemDrive = Environment.ExpandEnvironmentVariables ("%SystemDrive%");
+            if (ShredderVolumeViewModel.Instance.SelectedVolume != null && !ShredderVolumeViewModel.Instance.SelectedVolume.DriveLetter.StartsWith (systemDrive)) {
                 InfoTextBlock.Foreground = new System.Windows.Media.SolidColorBrush (System.Windows.Media.Colors.Black);
                 NextButton.IsEnabled = true;
             } else {

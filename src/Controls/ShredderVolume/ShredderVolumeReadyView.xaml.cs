@@ -97,7 +97,7 @@ namespace FileWingShredder.Controls.ShredderVolume
       }
 
       // Starting a .txt path opens it in the shell's associated viewer rather than running it.
-      System.Diagnostics.Process Window = new System.Diagnostics.Process
+      System.Diagnostics.Process process = new System.Diagnostics.Process
       {
         StartInfo =
         {
@@ -105,8 +105,8 @@ namespace FileWingShredder.Controls.ShredderVolume
         },
         EnableRaisingEvents = false
       };
-      Window.Start();
-      Window.Dispose();
+      process.Start();
+      process.Dispose();
     }
   }
 }
