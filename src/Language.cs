@@ -175,8 +175,8 @@ namespace FileWingShredder
                     }
                     var value = (string)typeof(Language).GetProperty(s).GetValue(this, null);
 
-                    object[] attributes = (object[])typeof(Language).GetProperty(s).GetCustomAttributes(typeof(System.ComponentModel.DefaultValueAttribute), false);
-                    object[] germanAttributes = (object[])typeof(Language).GetProperty(s).GetCustomAttributes(typeof(GermanAttribute), false);
+                    object[] attributes = typeof(Language).GetProperty(s).GetCustomAttributes(typeof(System.ComponentModel.DefaultValueAttribute), false);
+                    object[] germanAttributes = typeof(Language).GetProperty(s).GetCustomAttributes(typeof(GermanAttribute), false);
                     string defaultValueAttribute = null;
 
                     // Properties without a DefaultValue attribute are neither given a fallback nor
@@ -197,7 +197,7 @@ namespace FileWingShredder
 
                         // Property names are unique within this type, so Add never meets a
                         // duplicate key.
-                        EnglishAttributeEntries.Add(s, (string)((System.ComponentModel.DefaultValueAttribute)attributes[0]).Value);
+                        EnglishAttributeEntries.Add(s, defaultValueAttribute);
                     }
 
                     if (germanAttributes.Length == 1)
@@ -269,8 +269,7 @@ namespace FileWingShredder
             // carries a German attribute.
             if (GermanAttributeEntries.Count > 0 && File.Exists(germanLanguageFile))
             {
-                var germanLangFile = Directory.GetCurrentDirectory() + @"\lang\de.lang";
-                LanguageInfo languageInfo = AbFlexTrans.AbFlexTrans.LoadFromFile(germanLangFile);
+                LanguageInfo languageInfo = AbFlexTrans.AbFlexTrans.LoadFromFile(germanLanguageFile);
 
                 foreach (var item in GermanAttributeEntries)
                 {
@@ -1044,8 +1043,7 @@ namespace FileWingShredder
                 // With no current language the code is null, and the concatenation gives
                 // "ManualName_". That name finds no setting, so the result is an empty string.
                 var propertyName = "ManualName_" + GetLanguageShortLettersLowercase();
-                var property = (string)typeof(Properties.Settings).GetProperty(propertyName).GetValue(C.S, null);
-                return property;
+                return (string)typeof(Properties.Settings).GetProperty(propertyName).GetValue(C.S, null);
             }
             catch (Exception)
             {

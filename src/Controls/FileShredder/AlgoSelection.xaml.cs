@@ -185,7 +185,7 @@ namespace FileWingShredder.Controls.FileShredder
                 if(fAlgo.Name != null)
                 {
                     _fsViewModel.AlgoDescTitle = fAlgo.Name;
-                    NextButton.IsEnabled = fAlgo.Name.Equals(FileWingShredder.Language.Instance.FAAlgoNameInit) ? false : true;
+                    NextButton.IsEnabled = !fAlgo.Name.Equals(FileWingShredder.Language.Instance.FAAlgoNameInit);
                 }
 
                 if(fAlgo.SafetyDescription != null)

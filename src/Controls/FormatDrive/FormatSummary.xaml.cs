@@ -67,7 +67,7 @@ namespace FileWingShredder.Controls.FormatDrive
 
                 if (DriveFormatViewModel.Instance.ProgressTotal.Equals(100L))
                 {                    
-                    FormatProgressBar.Value = 100f;
+                    FormatProgressBar.Value = 100;
                     StatusProgressString.Text = null;                    
                     // Without this check, a final value of 100 reported after Stop would open the
                     // result page on top of the cancel page.

@@ -47,7 +47,7 @@ namespace FileWingShredder.Controls.ShredderVolume {
 
         private void ActivateButton (object sender, SelectionChangedEventArgs e) {
 
-            ShredderVolumeViewModel.Instance.SelectedVolume = VolumeListBox.SelectedItem as Volume; ;
+            ShredderVolumeViewModel.Instance.SelectedVolume = VolumeListBox.SelectedItem as Volume;
             // %SystemDrive% expands to a value like "C:". Any volume whose letter starts with it
             // is refused, so the system drive can never be picked.
             string systemDrive = Environment.ExpandEnvironmentVariables ("%SystemDrive%");
